@@ -36,7 +36,7 @@ namespace Microsoft.Research.Sigma
         {
             try
             {
-                StreamReader reader = new StreamReader(filename);
+                using StreamReader reader = new StreamReader(filename);
 
                 String line;
                 while (null != (line = reader.ReadLine()))
@@ -65,7 +65,7 @@ namespace Microsoft.Research.Sigma
 
                 return false;
             }
-            catch (FormatException e)
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
             {
                 Console.Error.WriteLine("Error while parsing the input file...:");
                 Console.Error.WriteLine(e.StackTrace);

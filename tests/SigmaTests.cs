@@ -40,6 +40,8 @@ namespace Microsoft.Research.Sigma.Tests
             Assert.Equal(new[] { "pet", "animal" }, label.GetCatogries(7));
             File.WriteAllText(file, "pet seven\n");
             Assert.False(new Label().Read(file));
+            File.WriteAllText(file, "pet\n");
+            Assert.False(new Label().Read(file));
             File.Delete(file);
             Assert.False(new Label().Read(file));
         }
